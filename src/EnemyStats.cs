@@ -4,10 +4,7 @@ using System.Data.Odbc;
 public class EnemyStats : MonoBehaviour {
 	
 	public enum Pokemon{Charizard, Caterpie};
-	/// <summary>
-	/// Not serialized, so it stays at the enum default, Charizard, unless set in code.
-	/// </summary>
-	Pokemon PokemonType;
+	public Pokemon PokemonType;
 	
 	public int Level;
 	public int HP;
