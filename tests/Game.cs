@@ -14,6 +14,21 @@ static class Game {
 		Host.Frame();
 	}
 
+	// Moves a menu's selection down one row at a time, each slide let to finish.
+	public static void Down(int rows) {
+		for (int i = 0; i < rows; i++) {
+			Host.Axis("Vertical", -1);
+			Host.Frame();
+			Host.Axis("Vertical", 0);
+			Host.Wait(0.3f);
+		}
+	}
+
+	public static int Selected(GameObject[] rows) {
+		var xs = rows.Select(r => r.transform.localPosition.x).ToList();
+		return xs.IndexOf(xs.Min());
+	}
+
 	public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 	public static bool Shows(string text) => Host.drawn.Contains(text) || Host.Live().Any(g => g.GetComponent<TextMesh>()?.text == text);
 }

@@ -89,7 +89,6 @@ SQLRETURN SQL_API SQLSetEnvAttr(SQLHENV env, SQLINTEGER attribute, SQLPOINTER va
 SQLRETURN SQL_API SQLSetConnectAttr(SQLHDBC dbc, SQLINTEGER attribute, SQLPOINTER value, SQLINTEGER length) { return SQL_SUCCESS; }
 SQLRETURN SQL_API SQLSetStmtAttr(SQLHSTMT stmt, SQLINTEGER attribute, SQLPOINTER value, SQLINTEGER length) { return SQL_SUCCESS; }
 SQLRETURN SQL_API SQLDisconnect(SQLHDBC dbc) { return SQL_SUCCESS; }
-SQLRETURN SQL_API SQLCloseCursor(SQLHSTMT stmt) { clear(stmt); return SQL_SUCCESS; }
 SQLRETURN SQL_API SQLMoreResults(SQLHSTMT stmt) { return SQL_NO_DATA; }
 SQLRETURN SQL_API SQLRowCount(SQLHSTMT stmt, SQLLEN *count) { *count = -1; return SQL_SUCCESS; }
 SQLRETURN SQL_API SQLNumResultCols(SQLHSTMT stmt, SQLSMALLINT *count) { *count = ((Handle *)stmt)->ncol; return SQL_SUCCESS; }
@@ -119,29 +118,18 @@ SQLRETURN SQL_API SQLExecDirect(SQLHSTMT stmt, SQLCHAR *sql, SQLINTEGER length)
 	return load(stmt);
 }
 
-SQLRETURN SQL_API SQLDescribeCol(SQLHSTMT stmt, SQLUSMALLINT column, SQLCHAR *name, SQLSMALLINT max, SQLSMALLINT *namelength,
-	SQLSMALLINT *type, SQLULEN *size, SQLSMALLINT *digits, SQLSMALLINT *nullable)
-{
-	Handle *h = stmt;
-	if (type) *type = SQL_VARCHAR;
-	if (size) *size = 255;
-	if (digits) *digits = 0;
-	if (nullable) *nullable = SQL_NULLABLE;
-	return text(h->cells[column - 1], name, max, namelength, 1);
-}
-
 SQLRETURN SQL_API SQLColAttribute(SQLHSTMT stmt, SQLUSMALLINT column, SQLUSMALLINT field, SQLPOINTER chars, SQLSMALLINT max,
 	SQLSMALLINT *length, SQLLEN *number)
 {
 	Handle *h = stmt;
 	switch (field) {
-	case SQL_DESC_NAME: case SQL_DESC_LABEL: case SQL_DESC_BASE_COLUMN_NAME: case SQL_COLUMN_NAME:
+	case SQL_COLUMN_NAME:
 		return text(h->cells[column - 1], chars, max, length, 1);
-	case SQL_DESC_TYPE: case SQL_DESC_CONCISE_TYPE:
+	case SQL_DESC_CONCISE_TYPE:
 		*number = SQL_VARCHAR; break;
-	case SQL_DESC_LENGTH: case SQL_DESC_OCTET_LENGTH: case SQL_DESC_DISPLAY_SIZE: case SQL_COLUMN_LENGTH: case SQL_COLUMN_PRECISION:
+	case SQL_COLUMN_LENGTH: case SQL_COLUMN_PRECISION:
 		*number = 255; break;
-	case SQL_DESC_NULLABLE: case SQL_COLUMN_NULLABLE:
+	case SQL_COLUMN_NULLABLE:
 		*number = SQL_NULLABLE; break;
 	default:
 		if (number) *number = 0;
