@@ -30,10 +30,9 @@ public class BlastScript : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.tag == "Enemy")
 		{
-				// The difference can be zero or negative when the enemy's SpDefense is equal or
-				// higher.
+				// Only positive damage is dealt.
 				int	temp = player.GetComponent<PlayerStats>().SpAttack - other.GetComponent<PokemonScript>().SpDefense;
-				if(temp % 1 != -temp)
+				if(temp > 0)
 				{
 			other.GetComponent<PokemonScript>().HP -= temp; 
 				}

@@ -83,9 +83,8 @@ public class Player_Combat : MonoBehaviour {
         if (direct < 8f) {
             audio.Play();
             int attackDamage = gameObject.GetComponent<PlayerStats>().Attack - target.GetComponent<PokemonScript>().Defense;
-            // For an int, x % 1 is always 0, so only zero damage is skipped. A negative result
-            // raises HP.
-            if (attackDamage%1 != -attackDamage) {
+            // Only positive damage is dealt.
+            if (attackDamage > 0) {
                 target.GetComponent<PokemonScript>().HP -= attackDamage;
             }
             if (target.GetComponent<PokemonScript>().HP <= 0) {

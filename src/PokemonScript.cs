@@ -122,16 +122,14 @@ public class PokemonScript : MonoBehaviour {
 			}
 		}
 		
-	// AttackOne can only fire while attack4on is false, because it sits in this check's else
-	// branch.
 	if (attack4on == true){
 			if (num == 4){
 			AttackFour();
 			}
-		} else {
-			if (num == 1){
-			AttackOne();
 		}
+		
+	if (num == 1){
+			AttackOne();
 		}
 		
 		
