@@ -22,7 +22,7 @@ public class MenuTests {
 		Assert.Equal(0, Game.Selected(rows));
 		Host.Axis("DVert", -1);
 		Host.Axis("Vertical", 0);
-		Host.Wait(0.3f);
+		Host.Wait(0.4f);
 		Host.Axis("DVert", 0);
 		Host.Wait(0.3f);
 		Assert.Equal(2, Game.Selected(rows));

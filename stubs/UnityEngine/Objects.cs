@@ -28,18 +28,19 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		internal bool active = true, keep, prefab;
 		internal List<Component> components = new List<Component>();
-		public Transform transform { get; }
+		readonly Transform own;
+		public Transform transform => destroyed ? throw new NullReferenceException("The object of type GameObject has been destroyed") : own;
 
 		public GameObject(string name) {
 			this.name = name;
-			transform = new Transform { go = this };
-			components.Add(transform);
+			own = new Transform { go = this };
+			components.Add(own);
 			Host.objects.Add(this);
 		}
 
 		public GameObject gameObject => this;
 		public bool activeSelf => active;
-		internal bool live => !destroyed && active && !prefab && (transform.parent == null || transform.parent.gameObject.live);
+		internal bool live => !destroyed && active && !prefab && (own.parent == null || own.parent.go.live);
 
 		public void SetActive(bool value) {
 			bool was = live;
@@ -63,7 +64,7 @@ namespace UnityEngine {
 			foreach (var c in components.ToArray()) Host.Call(c, methodName);
 		}
 
-		internal IEnumerable<GameObject> Tree() => new[] { this }.Concat(transform.children.SelectMany(t => t.gameObject.Tree()));
+		internal IEnumerable<GameObject> Tree() => new[] { this }.Concat(own.children.SelectMany(t => t.go.Tree()));
 
 		public static GameObject Find(string name) => Host.Live().FirstOrDefault(g => g.name == name);
 		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
