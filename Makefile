@@ -9,7 +9,7 @@ test: $(BUILD)/odbcinst.ini
 	dotnet test tests/Tests.csproj
 
 run: $(BUILD)/odbcinst.ini
-	@dotnet build example -v q -nologo -clp:ErrorsOnly -clp:NoSummary
+	@dotnet build example -v q -nologo > $(BUILD)/example.log || (cat $(BUILD)/example.log; false)
 	@dotnet example/bin/Debug/net10.0/Example.dll
 
 deps:
