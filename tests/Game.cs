@@ -14,6 +14,20 @@ static class Game {
 		Host.Frame();
 	}
 
+	// The lab with time running, the player landed on the first floor.
+	public static GameObject Lab() {
+		Start(6);
+		Time.timeScale = 1;
+		Host.Wait(0.1f);
+		return GameObject.FindWithTag("Player");
+	}
+
+	// Lets a fade out run, then the scene is the one named.
+	public static void FadesTo(string scene) {
+		Host.Wait(1.1f);
+		Assert.Equal(scene, Host.scene);
+	}
+
 	// Moves a menu's selection down one row at a time, each slide let to finish.
 	public static void Down(int rows) {
 		for (int i = 0; i < rows; i++) {

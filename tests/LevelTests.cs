@@ -5,13 +5,6 @@ using Xunit;
 public class LevelTests {
 	static GameObject player;
 
-	static void Lab() {
-		Game.Start(6);
-		Time.timeScale = 1;
-		Host.Wait(0.1f);
-		player = GameObject.FindWithTag("Player");
-	}
-
 	static void Put(GameObject go, float x, float y, float z) {
 		go.transform.position = new Vector3(x, y, z);
 		Host.Frame();
@@ -41,7 +34,7 @@ public class LevelTests {
 
 	[Fact]
 	public void EnemiesFaceChaseAttackAndDie() {
-		Lab();
+		player = Game.Lab();
 		var stats = player.GetComponent<PlayerStats>();
 		var charizard = GameObject.Find("Charizard").GetComponent<PokemonScript>();
 		Vector3 toPlayer = Vector3.Normalize(player.transform.position - charizard.transform.position);
@@ -63,7 +56,7 @@ public class LevelTests {
 		Assert.Equal("gameOver", Host.scene);
 		Assert.Equal(hp - (30 - 8), stats.HP);
 
-		Lab();
+		player = Game.Lab();
 		var caterpie = GameObject.Find("Caterpie").GetComponent<PokemonScript>();
 		caterpie.HP = 0;
 		Host.Frame();
@@ -76,7 +69,7 @@ public class LevelTests {
 
 	[Fact]
 	public void SpawnTriggerSpawnsItsWaveOnceForThePlayer() {
-		Lab();
+		player = Game.Lab();
 		var trigger = GameObject.Find("SpawnTrigger");
 		Put(GameObject.Find("Caterpie"), 0, 1, 35);
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Enemy").Length);
@@ -91,7 +84,7 @@ public class LevelTests {
 
 	[Fact]
 	public void ElevatorPromptsDescendsOnAAndTheDoorsOpen() {
-		Lab();
+		player = Game.Lab();
 		var prompt = Game.Find<ElevatorsandDoors>("Elevator").pushAButton.gameObject;
 		var floor = GameObject.Find("ElevatorFloors").transform;
 		Assert.False(prompt.activeSelf);
@@ -147,12 +140,10 @@ public class LevelTests {
 
 	[Fact]
 	public void GoalLineLoadsTheAfterActionScreenForThePlayerOnly() {
-		Lab();
+		player = Game.Lab();
 		Put(GameObject.Find("Caterpie"), 0, 1, 48);
-		Host.Wait(1.1f);
-		Assert.Equal("LabBuilding", Host.scene);
+		Game.FadesTo("LabBuilding");
 		Put(player, 0, 1, 48);
-		Host.Wait(1.1f);
-		Assert.Equal("AAR", Host.scene);
+		Game.FadesTo("AAR");
 	}
 }

@@ -8,8 +8,7 @@ public class MenuTests {
 		Game.Start(0);
 		Assert.Contains("Press Any Button", Host.drawn);
 		Host.Press("B");
-		Host.Wait(1.1f);
-		Assert.Equal("StartMenu", Host.scene);
+		Game.FadesTo("StartMenu");
 	}
 
 	[Fact]
@@ -27,8 +26,7 @@ public class MenuTests {
 		Host.Wait(0.3f);
 		Assert.Equal(2, Game.Selected(rows));
 		Host.Press("A");
-		Host.Wait(1.1f);
-		Assert.Equal("OptionsMenu", Host.scene);
+		Game.FadesTo("OptionsMenu");
 		Game.Start(1);
 		Host.Wait(0.3f);
 		Game.Down(4);
@@ -41,15 +39,12 @@ public class MenuTests {
 		Game.Start(1);
 		Assert.Contains("[Continue Game] (disabled)", Host.drawn);
 		Host.Click("Continue Game");
-		Host.Wait(1.1f);
-		Assert.Equal("StartMenu", Host.scene);
+		Game.FadesTo("StartMenu");
 		Host.Click("Credits");
-		Host.Wait(1.1f);
-		Assert.Equal("CreditsMenu", Host.scene);
+		Game.FadesTo("CreditsMenu");
 		Game.Start(1);
 		Host.Click("Start Game");
-		Host.Wait(1.1f);
-		Assert.Equal("Cinematic", Host.scene);
+		Game.FadesTo("Cinematic");
 		Game.Start(1);
 		Host.Click("Quit");
 		Assert.True(Host.quit);
@@ -75,8 +70,7 @@ public class MenuTests {
 	public void CreditsFadeBackOnA() {
 		Game.Start(4);
 		Host.Press("A");
-		Host.Wait(1.1f);
-		Assert.Equal("StartMenu", Host.scene);
+		Game.FadesTo("StartMenu");
 	}
 
 	[Fact]
@@ -100,12 +94,10 @@ public class MenuTests {
 	public void GameOverRetriesOrReturnsToTitle() {
 		Game.Start(7);
 		Host.Press("A");
-		Host.Wait(1.1f);
-		Assert.Equal("LabBuilding", Host.scene);
+		Game.FadesTo("LabBuilding");
 		Game.Start(7);
 		Host.Click("Return B to return to Title");
-		Host.Wait(1.1f);
-		Assert.Equal("StartMenu", Host.scene);
+		Game.FadesTo("StartMenu");
 	}
 
 	[Fact]
@@ -114,7 +106,6 @@ public class MenuTests {
 		Game.Start(8);
 		Assert.Equal("3", Game.Find<GUIText>("Enemies Killed").text);
 		Host.Press("A");
-		Host.Wait(1.1f);
-		Assert.Equal("StartMenu", Host.scene);
+		Game.FadesTo("StartMenu");
 	}
 }

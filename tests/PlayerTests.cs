@@ -6,14 +6,6 @@ using States = ControllerMovementVariables.movementStates;
 public class PlayerTests {
 	static GameObject player;
 
-	// The lab with time running, the player landed on the first floor.
-	static void Lab() {
-		Game.Start(6);
-		Time.timeScale = 1;
-		Host.Wait(0.1f);
-		player = GameObject.FindWithTag("Player");
-	}
-
 	static PokemonScript Enemy(string name, float x, float z) {
 		var enemy = GameObject.Find(name);
 		enemy.transform.position = new Vector3(x, 5, z);
@@ -22,7 +14,7 @@ public class PlayerTests {
 
 	[Fact]
 	public void MovementRunsWalksFacesAndTurnsWithTheAxes() {
-		Lab();
+		player = Game.Lab();
 		var cmv = player.GetComponent<Player_Movement>().cmv;
 		Host.Axis("Vertical", 1);
 		Host.Wait(0.5f);
@@ -45,7 +37,7 @@ public class PlayerTests {
 
 	[Fact]
 	public void PsychicWaveHurtsKillsAndGivesXP() {
-		Lab();
+		player = Game.Lab();
 		var stats = player.GetComponent<PlayerStats>();
 		var combat = player.GetComponent<Player_Combat>();
 		var charizard = Enemy("Charizard", 0, 4);
@@ -70,7 +62,7 @@ public class PlayerTests {
 
 	[Fact]
 	public void MeleeHurtsTheLockedTargetWithinEightAndCountsTheKill() {
-		Lab();
+		player = Game.Lab();
 		int killed = Player_Combat.enemiesKilled;
 		var charizard = Enemy("Charizard", 0, 9);
 		Host.Press("LB");
@@ -92,7 +84,7 @@ public class PlayerTests {
 
 	[Fact]
 	public void TeleportHidesTheModelAndDisablesMovementForFourSeconds() {
-		Lab();
+		player = Game.Lab();
 		var movement = player.GetComponent<Player_Movement>();
 		Host.Axis("Horizontal", 0.1f);
 		Host.Press("Y");
@@ -108,7 +100,7 @@ public class PlayerTests {
 
 	[Fact]
 	public void LockOnCyclesReleasesAndReplacesADestroyedTarget() {
-		Lab();
+		player = Game.Lab();
 		var targeting = Game.Find<Player_Targeting>("Main Camera");
 		var charizard = GameObject.Find("Charizard");
 		var caterpie = GameObject.Find("Caterpie");
@@ -140,7 +132,7 @@ public class PlayerTests {
 
 	[Fact]
 	public void LevelUpReadsTheNextSheetRowPlusBonusPoints() {
-		Lab();
+		player = Game.Lab();
 		var stats = player.GetComponent<PlayerStats>();
 		Assert.Contains("Health: 100", Host.drawn);
 		stats.bonusAttack = 3;
@@ -162,7 +154,7 @@ public class PlayerTests {
 
 	[Fact]
 	public void HudFollowsTheStatsAndNamesTheObjective() {
-		Lab();
+		player = Game.Lab();
 		player.GetComponent<PlayerStats>().XP = 7;
 		Host.Frame();
 		Assert.Equal("Level: 1 HP:100 XP: 7", Game.Find<GUIText>("HUD Text").text);
