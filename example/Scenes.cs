@@ -96,11 +96,11 @@ public static class Scenes {
 		var p = enemy.AddComponent<PokemonScript>();
 		p.PokemonName = name;
 		p.HP = hp; p.Defense = defense; p.SpDefense = spDefense; p.XPtoGive = xp;
-		p.Move1Name = "Tackle"; p.Move1 = Effect("Tackle").transform; p.Move1Damage = 30;
-		p.Move2Name = "Ember"; p.Move2 = Effect("Ember").transform; p.Move2Damage = 20; p.Attack2on = true;
-		p.Move3Name = "Slash"; p.Move3 = Effect("Slash").transform; p.Move3Damage = 25;
-		p.Move4Name = "Fire Blast"; p.Move4 = Effect("Fire Blast").transform; p.Move4Damage = 40; p.attack4on = true;
-		p.DeathEffect = Effect("Faint").transform;
+		p.Move1Name = "Move 1"; p.Move1 = Effect("Move 1").transform; p.Move1Damage = 30;
+		p.Move2Name = "Move 2"; p.Move2 = Effect("Move 2").transform; p.Move2Damage = 20; p.Attack2on = true;
+		p.Move3Name = "Move 3"; p.Move3 = Effect("Move 3").transform; p.Move3Damage = 25;
+		p.Move4Name = "Move 4"; p.Move4 = Effect("Move 4").transform; p.Move4Damage = 40; p.attack4on = true;
+		p.DeathEffect = Effect("Death Effect").transform;
 		return enemy;
 	}
 

@@ -51,7 +51,7 @@ public class LevelTests {
 		for (int frames = 0; Host.scene == "LabBuilding" && frames < 6000; frames++) {
 			hp = stats.HP;
 			Host.Frame();
-			if (Host.Live().Any(g => g.name == "Fire Blast")) Assert.Equal(hp, stats.HP);
+			if (Host.Live().Any(g => g.name == "Move 4")) Assert.Equal(hp, stats.HP);
 		}
 		Assert.Equal("gameOver", Host.scene);
 		Assert.Equal(hp - (30 - 8), stats.HP);
@@ -61,9 +61,9 @@ public class LevelTests {
 		caterpie.HP = 0;
 		Host.Frame();
 		Assert.True(caterpie == null);
-		Assert.NotNull(GameObject.Find("Faint"));
+		Assert.NotNull(GameObject.Find("Death Effect"));
 		Host.Wait(2.1f);
-		Assert.Null(GameObject.Find("Faint"));
+		Assert.Null(GameObject.Find("Death Effect"));
 		Assert.EndsWith("Charizard_XP_Sheet.xls", GameObject.Find("Charizard").GetComponent<EnemyStats>().path);
 	}
 

@@ -71,8 +71,7 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
-		public bool isPlaying;
-		public void Play() => isPlaying = clip != null;
+		public void Play() { }
 	}
 
 	public class TextMesh : Component {

@@ -100,9 +100,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { }
 
 	public class MonoBehaviour : Behaviour {
 		public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
