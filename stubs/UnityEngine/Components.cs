@@ -23,7 +23,7 @@ namespace UnityEngine {
 			Vector3 from = transform.position, to = from + motion;
 			isGrounded = false;
 			if (motion.y < 0) {
-				foreach (var c in Host.Live().SelectMany(g => g.components).OfType<Collider>()) {
+				foreach (var c in Host.LiveComponents().OfType<Collider>()) {
 					if (c == this || c.isTrigger || !Overlaps(c, to)) continue;
 					float top = c.Max(c.transform.position).y;
 					if (Min(from).y >= top - 0.01f) {
