@@ -22,7 +22,7 @@ public class Player_Movement : MonoBehaviour {
 	/// paralysis freezes the player.
 	/// </summary>
 	void Update () {
-		mv.model.transform.forward = Vector3.Normalize(transform.position);
+		mv.model.transform.forward = Vector3.Normalize(transform.forward);
 		
 		if (cmv.currentMovementState != ControllerMovementVariables.movementStates.disabled){
 			Move ();

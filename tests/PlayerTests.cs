@@ -33,6 +33,7 @@ public class PlayerTests {
 		Vector3 at = player.transform.position;
 		Host.Wait(0.5f);
 		Assert.Equal(at, player.transform.position);
+		Assert.True((player.GetComponent<Player_Movement>().mv.model.transform.forward - player.transform.forward).magnitude < 0.01f);
 	}
 
 	[Fact]
