@@ -31,13 +31,12 @@ public class PlayerMenu_Status : MonoBehaviour {
 	}
 	
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		// Fetched here but not read anywhere in this method.
 		Excel_PlayerLevelingReader data = excelManager.GetComponent<Excel_PlayerLevelingReader> ();
 		PlayerStats playStat = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerStats> ();
 		
-		// Values are copied once at Start, so changes made elsewhere later are not shown until the
-		// object starts again.
+		// Values are copied each time the screen opens.
 		stats.currentXP = playStat.XP;
 		stats.maxXP = playStat.xPToLevelUp;
 
@@ -54,7 +53,7 @@ public class PlayerMenu_Status : MonoBehaviour {
 				 "easeType","linear","ignoretimescale",true,
 				 "oncomplete","On","oncompletetarget",gameObject));
 
-		// Set only once, because experience cannot change while this screen is open.
+		// Set once per opening, because experience cannot change while this screen is open.
 		experience.text = ("Experience: " + stats.currentXP + " / " + stats.maxXP);
 	}
 	

@@ -101,12 +101,15 @@ public class PauseTests {
 	public void StatusSpendsALevelUpPointOnTheChosenStat() {
 		Game.Start(6);
 		stats = GameObject.FindWithTag("Player").GetComponent<PlayerStats>();
-		stats.lvlUpPoints = 1;
 		Host.Press("Start");
 		Host.Wait(0.3f);
 		Open(2);
+		Host.Press("B");
+		stats.lvlUpPoints = 1;
+		stats.XP = 7;
+		Open(0);
 		Assert.True(Game.Shows("Points: 1"));
-		Assert.True(Game.Shows("Experience: 0 / 100"));
+		Assert.True(Game.Shows("Experience: 7 / 100"));
 		Host.Press("A");
 		Game.Down(1);
 		Host.Press("A");

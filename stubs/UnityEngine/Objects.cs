@@ -93,10 +93,13 @@ namespace UnityEngine {
 
 		internal object Copy() => MemberwiseClone();
 
+		// Awake once, OnEnable at each activation.
 		internal void Awaken() {
-			if (awoken) return;
-			awoken = true;
-			Host.Call(this, "Awake");
+			if (!awoken) {
+				awoken = true;
+				Host.Call(this, "Awake");
+			}
+			Host.Call(this, "OnEnable");
 		}
 	}
 
