@@ -46,7 +46,7 @@ public class Excel_PlayerLevelingReader : MonoBehaviour {
 	        DbConnection.Close();
 
 	        // get values
-	        if (DbTable.Rows.Count > 0){
+	        if (DbTable.Rows.Count > sn.level){
 				// sn.level is the row index here, so level 0 reads the first data row. It must be
 				// less than Rows.Count.
 				string level = DbTable.Rows[sn.level][DbTable.Columns[0]].ToString();
@@ -56,8 +56,8 @@ public class Excel_PlayerLevelingReader : MonoBehaviour {
 				string spAt = DbTable.Rows[sn.level][DbTable.Columns[4]].ToString();
 				string spDef = DbTable.Rows[sn.level][DbTable.Columns[5]].ToString();
 				// XP comes from the next row. At level 3, stats come from row 3 and xpLevelUp from
-				// row 4, so sn.level + 1 must also exist.
-				string xp = DbTable.Rows[sn.level + 1][DbTable.Columns[6]].ToString();
+				// row 4; the last row, with none after it, gives its own.
+				string xp = DbTable.Rows[Math.Min(sn.level + 1, DbTable.Rows.Count - 1)][DbTable.Columns[6]].ToString();
 				// This overwrites sn.level with the sheet's own level column, and the next LevelUp
 				// indexes by that value. int.Parse throws on empty or non-integer cells.
 				sn.level = int.Parse(level);

@@ -141,6 +141,14 @@ public class PlayerTests {
 		Host.Frame();
 		Assert.Equal((2, 110, 14 + 3, 9, 18, 11), (stats.Level, stats.HP, stats.Attack, stats.Defense, stats.SpAttack, stats.SpDefense));
 		Assert.Equal((0, 150, 1), (stats.XP, stats.xPToLevelUp, stats.lvlUpPoints));
+		var reader = Game.Find<Excel_PlayerLevelingReader>("ExcelManager");
+		reader.sn.level = 11;
+		stats.XP = 150;
+		Host.Frame();
+		Assert.Equal((12, 210, 1450), (stats.Level, stats.HP, stats.xPToLevelUp));
+		stats.XP = 1450;
+		Host.Frame();
+		Assert.Equal((12, 0, 3), (stats.Level, stats.XP, stats.lvlUpPoints));
 		Host.Hold(KeyCode.RightShift, true);
 		Host.Wait(0.5f);
 		Assert.Equal(30, stats.XP);
@@ -148,7 +156,6 @@ public class PlayerTests {
 		stats.currentStatus = PlayerStats.Status.Paralyzed;
 		Host.Frame();
 		Assert.Equal(States.disabled, player.GetComponent<Player_Movement>().cmv.currentMovementState);
-		var reader = Game.Find<Excel_PlayerLevelingReader>("ExcelManager");
 		reader.path = "/no/such/sheet.xls";
 		Assert.Throws<OdbcException>(() => reader.LevelUp());
 	}
