@@ -138,9 +138,9 @@ public class PokemonScript : MonoBehaviour {
 	void AttackOne(){
 	Instantiate(Move1, transform.position, transform.rotation);
 	print("Enemy used " + Move1Name + " attack");
-	// Damage is the move's damage minus the player's Defense. For example, 30 against Defense 10
-	// removes 20 HP.
-	Mewtwo.GetComponent<PlayerStats>().HP = (Mewtwo.GetComponent<PlayerStats>().HP - (Move1Damage - Mewtwo.GetComponent<PlayerStats>().Defense));
+	// Damage is the move's damage minus the player's Defense, never below 0. For example, 30
+	// against Defense 10 removes 20 HP.
+	Mewtwo.GetComponent<PlayerStats>().HP = (Mewtwo.GetComponent<PlayerStats>().HP - Mathf.Max(Move1Damage - Mewtwo.GetComponent<PlayerStats>().Defense, 0));
 	
 		if (Mewtwo.GetComponent<PlayerStats>().HP <= 0){
 		Application.LoadLevel ("gameOver");
@@ -152,21 +152,36 @@ public class PokemonScript : MonoBehaviour {
 	void AttackTwo(){
 	Instantiate(Move2, transform.position, transform.rotation);
 	print("Enemy used " + Move2Name + " attack");
-	Mewtwo.GetComponent<PlayerStats>().HP = (Mewtwo.GetComponent<PlayerStats>().HP - (Move2Damage - Mewtwo.GetComponent<PlayerStats>().Defense));
+	Mewtwo.GetComponent<PlayerStats>().HP = (Mewtwo.GetComponent<PlayerStats>().HP - Mathf.Max(Move2Damage - Mewtwo.GetComponent<PlayerStats>().Defense, 0));
+	
+		if (Mewtwo.GetComponent<PlayerStats>().HP <= 0){
+		Application.LoadLevel ("gameOver");
+		}
+	
 	Counter = 0;
 	}
 	
 	void AttackThree(){
 	Instantiate(Move3, transform.position, transform.rotation);
 	print("Enemy used " + Move3Name + " attack");
-	Mewtwo.GetComponent<PlayerStats>().HP = (Mewtwo.GetComponent<PlayerStats>().HP - (Move3Damage - Mewtwo.GetComponent<PlayerStats>().Defense));
+	Mewtwo.GetComponent<PlayerStats>().HP = (Mewtwo.GetComponent<PlayerStats>().HP - Mathf.Max(Move3Damage - Mewtwo.GetComponent<PlayerStats>().Defense, 0));
+	
+		if (Mewtwo.GetComponent<PlayerStats>().HP <= 0){
+		Application.LoadLevel ("gameOver");
+		}
+	
 	Counter = 0;
 	}
 	
 	void AttackFour(){
 	Instantiate(Move4, transform.position, transform.rotation);
 	print("Enemy used " + Move4Name + " attack");
-	Mewtwo.GetComponent<PlayerStats>().HP = (Mewtwo.GetComponent<PlayerStats>().HP - (Move4Damage - Mewtwo.GetComponent<PlayerStats>().Defense));
+	Mewtwo.GetComponent<PlayerStats>().HP = (Mewtwo.GetComponent<PlayerStats>().HP - Mathf.Max(Move4Damage - Mewtwo.GetComponent<PlayerStats>().Defense, 0));
+	
+		if (Mewtwo.GetComponent<PlayerStats>().HP <= 0){
+		Application.LoadLevel ("gameOver");
+		}
+	
 	Counter = 0;
 	}
 	

@@ -65,6 +65,12 @@ public class LevelTests {
 		Host.Wait(2.1f);
 		Assert.Null(GameObject.Find("Death Effect"));
 		Assert.EndsWith("Charizard_XP_Sheet.xls", GameObject.Find("Charizard").GetComponent<EnemyStats>().path);
+		player.GetComponent<PlayerStats>().HP = 1;
+		charizard = GameObject.Find("Charizard").GetComponent<PokemonScript>();
+		charizard.Counter = 199;
+		Random.seed = 2;
+		Put(charizard.gameObject, 0, 5, 3);
+		Assert.Equal("gameOver", Host.scene);
 	}
 
 	[Fact]

@@ -97,6 +97,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static int RoundToInt(float f) => (int)Math.Round(f);
+		public static int Max(int a, int b) => Math.Max(a, b);
 		public static float Clamp01(float f) => f < 0 ? 0 : f > 1 ? 1 : f;
 	}
 
