@@ -111,6 +111,7 @@ public class Player_Combat : MonoBehaviour {
             dotForward = Vector3.Distance(gameObject.transform.position, pt.target.gameObject.transform.position);
             Direction(dotForward, pt.target);
         }
+        StartCoroutine(MeleeAttackCounter());
     }
 
 	IEnumerator PsychicAttackCounter () {

@@ -69,12 +69,15 @@ public class PlayerTests {
 		Host.Press("LB");
 		Host.Press("A");
 		Assert.Equal(60, charizard.HP);
+		Host.Wait(0.6f);
 		charizard.transform.position = new Vector3(0, 5, 3);
 		Host.Key(KeyCode.J);
 		Assert.Equal(60 - (12 - 5), charizard.HP);
+		Host.Wait(0.6f);
 		charizard.Defense = 20;
 		Host.Press("A");
 		Assert.Equal(53, charizard.HP);
+		Host.Wait(0.6f);
 		charizard.Defense = 5;
 		charizard.HP = 1;
 		Host.Press("A");
