@@ -19,8 +19,9 @@ public class creditsMenu : MonoBehaviour {
 	}
 	
 	void Start (){
-		// Navigation stays locked until a tween's oncomplete calls On.
+		// Navigation stays locked until the first item has slid in and its oncomplete calls On.
 		Off ();
+		iTween.MoveTo(menuItems[currentItem].gameObject, iTween.Hash("isLocal", true, "x", 0.25f, "time", 0.25f, "easeType", "linear", "ignoretimescale", true, "oncomplete", "On", "oncompletetarget", this.gameObject));
 	}
 	
 	// Update is called once per frame
