@@ -9,9 +9,9 @@ public class levelStream : MonoBehaviour {
 	IEnumerator Start()
 	{
 		AsyncOperation async = Application.LoadLevelAsync("LabBuilding");
+		// Waited for, so the logs below come only once the load is done.
+		yield return async;
 
-		// Checked right after the call, when the load has usually not finished, so the log below
-		// normally prints before loading completes.
 		if (async.isDone) {
 						print ("i've finished");
 						yield return async;
