@@ -27,17 +27,13 @@ public class Player_Combat : MonoBehaviour {
     }
     public Prefabs prefabs = new Prefabs();
 
-	private Vector3 test;
+	private Vector3 teleportDirection;
     /// <summary>
     /// Static, so one count shared by every Player_Combat instance.
     /// </summary>
     internal static int enemiesKilled;
     public AudioClip punchSound;
-    private Vector3 forward;
-    private float dotForward;
-    private float directNum;
-    private float dotUp;
-    private float dotRight;
+    private float targetDistance;
     
 
 	void Update () {
@@ -58,7 +54,7 @@ public class Player_Combat : MonoBehaviour {
 				if (Input.GetButtonDown("Y") || Input.GetKeyDown(KeyCode.L)) {
                     // Fixed at button press. A full horizontal tilt gives 1 / 0.375 ≈ 2.67 times
                     // right.x, and SimpleMove's ×10 makes about 26.7 units per second.
-                    test = new Vector3(Input.GetAxis("Horizontal") / 0.375f * transform.right.x, 0, Input.GetAxis("Vertical") / 0.375f * transform.forward.z);
+                    teleportDirection = new Vector3(Input.GetAxis("Horizontal") / 0.375f * transform.right.x, 0, Input.GetAxis("Vertical") / 0.375f * transform.forward.z);
 					StartCoroutine(TeleportCounter());
 				}
 				break;
@@ -66,7 +62,7 @@ public class Player_Combat : MonoBehaviour {
 				CharacterController cc = GetComponent<CharacterController>();
                 // SimpleMove takes speed per second and adds gravity, so it is called every
                 // teleporting frame.
-                cc.SimpleMove(test * 10);
+                cc.SimpleMove(teleportDirection * 10);
 				break;
 			}
 		}
@@ -78,9 +74,9 @@ public class Player_Combat : MonoBehaviour {
 
     }
 
-    void Direction(float direct, GameObject target) {
+    void MeleeHit(float distance, GameObject target) {
         // A hit lands only when the target is under 8 units away.
-        if (direct < 8f) {
+        if (distance < 8f) {
             audio.Play();
             int attackDamage = gameObject.GetComponent<PlayerStats>().Attack - target.GetComponent<PokemonScript>().Defense;
             // Only positive damage is dealt.
@@ -107,9 +103,8 @@ public class Player_Combat : MonoBehaviour {
         Camera cam = Camera.main;
         Player_Targeting pt = cam.GetComponent<Player_Targeting>();
         if (pt.target != null) {
-            forward = pt.transform.position - transform.position;
-            dotForward = Vector3.Distance(gameObject.transform.position, pt.target.gameObject.transform.position);
-            Direction(dotForward, pt.target);
+            targetDistance = Vector3.Distance(gameObject.transform.position, pt.target.gameObject.transform.position);
+            MeleeHit(targetDistance, pt.target);
         }
         StartCoroutine(MeleeAttackCounter());
     }
