@@ -31,10 +31,10 @@ public class BlastScript : MonoBehaviour {
 		if(other.tag == "Enemy")
 		{
 				// Only positive damage is dealt.
-				int	temp = player.GetComponent<PlayerStats>().SpAttack - other.GetComponent<PokemonScript>().SpDefense;
-				if(temp > 0)
+				int	attackDamage = player.GetComponent<PlayerStats>().SpAttack - other.GetComponent<PokemonScript>().SpDefense;
+				if(attackDamage > 0)
 				{
-			other.GetComponent<PokemonScript>().HP -= temp; 
+			other.GetComponent<PokemonScript>().HP -= attackDamage; 
 				}
 			
 			// XP is only given when this hit brings HP to zero or below, and the enemy is then
