@@ -93,8 +93,8 @@ public class PauseMenu_Items : MonoBehaviour {
 			// Looked up on every press, so a scene without a Player-tagged object with PlayerStats
 			// throws here.
 			PlayerStats stats = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerStats>();
-			float remainder = 0;
-			int val = 0;
+			float exactHeal = 0;
+			int heal = 0;
 
 						switch (currentItem) {
 						case 0:
@@ -103,10 +103,10 @@ public class PauseMenu_Items : MonoBehaviour {
 								PlayerItems.potions--;
 							// Heal amount is a share of max HP including bonus, e.g. HP 90 + bonus
 							// 10 gives 0.2 * 100 = 20; nothing here caps currentHP at the max.
-							remainder = 0.2f * (stats.HP + stats.bonusHP);
-							val = Mathf.RoundToInt (remainder);
+							exactHeal = 0.2f * (stats.HP + stats.bonusHP);
+							heal = Mathf.RoundToInt (exactHeal);
 
-							stats.currentHP += val;
+							stats.currentHP += heal;
 
 							Debug.Log ("20% health restored");
 								Debug.Log (PlayerItems.potions);
@@ -116,10 +116,10 @@ public class PauseMenu_Items : MonoBehaviour {
 							if(PlayerItems.superPotions > 0)
 							{
 								PlayerItems.superPotions--;
-							remainder = 0.5f * (stats.HP + stats.bonusHP);
-							val = Mathf.RoundToInt (remainder);
+							exactHeal = 0.5f * (stats.HP + stats.bonusHP);
+							heal = Mathf.RoundToInt (exactHeal);
 
-							stats.currentHP += val;
+							stats.currentHP += heal;
 
 								Debug.Log ("50% health restored");
 							Debug.Log (PlayerItems.superPotions);
