@@ -3,7 +3,7 @@ using UnityEngine;
 public class GlassBreaker : MonoBehaviour {
 	
 	private  Vector3 vel;
-	private BreakGlass g;
+	private BreakGlass glass;
 	
 	/// <summary>
 	/// Cached every physics step so the collision handler scales the speed from before contact, not
@@ -15,18 +15,18 @@ public class GlassBreaker : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision col) {
 		if (col.gameObject.GetComponent<BreakGlass>() != null){
-			g = col.gameObject.GetComponent<BreakGlass>();
-			rigidbody.velocity = vel*g.SlowdownCoefficient;
+			glass = col.gameObject.GetComponent<BreakGlass>();
+			rigidbody.velocity = vel*glass.SlowdownCoefficient;
 		
-			if (g.BreakByVelocity){
-				if(col.relativeVelocity.magnitude >= g.BreakVelocity){
+			if (glass.BreakByVelocity){
+				if(col.relativeVelocity.magnitude >= glass.BreakVelocity){
 					col.gameObject.GetComponent<BreakGlass>().BreakIt();
 					// Returning stops BreakIt running twice when impulse breaking is also enabled.
 					return;
 				}
 			}
-			if (g.BreakByImpulse){
-				if (col.relativeVelocity.magnitude* rigidbody.mass >= g.BreakImpulse){
+			if (glass.BreakByImpulse){
+				if (col.relativeVelocity.magnitude* rigidbody.mass >= glass.BreakImpulse){
 					col.gameObject.GetComponent<BreakGlass>().BreakIt();
 				}
 			}
