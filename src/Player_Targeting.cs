@@ -109,12 +109,12 @@ public class Player_Targeting : MonoBehaviour {
 	}
 	
 	void AddAllEnemies(){
-		GameObject[] g = GameObject.FindGameObjectsWithTag("Enemy");
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		
-		foreach (GameObject i in g){
+		foreach (GameObject enemy in enemies){
 			// Skips enemies already listed so repeated calls do not add duplicates.
-			if (!targets.Contains(i)){
-				targets.Add(i);
+			if (!targets.Contains(enemy)){
+				targets.Add(enemy);
 			}
 		}
 	}
