@@ -47,7 +47,7 @@ public class PokemonScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Needs an object tagged "Player" carrying PlayerStats, which every attack reads.
-		Mewtwo = (GameObject.FindGameObjectWithTag ("Player").transform.gameObject);
+		Mewtwo = GameObject.FindGameObjectWithTag ("Player");
 	}
 	
 	// Update is called once per frame
