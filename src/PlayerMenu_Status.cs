@@ -32,8 +32,6 @@ public class PlayerMenu_Status : MonoBehaviour {
 	
 	// Use this for initialization
 	void OnEnable () {
-		// Fetched here but not read anywhere in this method.
-		Excel_PlayerLevelingReader data = excelManager.GetComponent<Excel_PlayerLevelingReader> ();
 		PlayerStats playStat = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerStats> ();
 		
 		// Values are copied each time the screen opens.
