@@ -33,7 +33,6 @@ public class Player_Combat : MonoBehaviour {
     /// </summary>
     internal static int enemiesKilled;
     public AudioClip punchSound;
-    private float targetDistance;
     
 
 	void Update () {
@@ -103,7 +102,7 @@ public class Player_Combat : MonoBehaviour {
         Camera cam = Camera.main;
         Player_Targeting pt = cam.GetComponent<Player_Targeting>();
         if (pt.target != null) {
-            targetDistance = Vector3.Distance(gameObject.transform.position, pt.target.gameObject.transform.position);
+            float targetDistance = Vector3.Distance(gameObject.transform.position, pt.target.gameObject.transform.position);
             MeleeHit(targetDistance, pt.target);
         }
         StartCoroutine(MeleeAttackCounter());
